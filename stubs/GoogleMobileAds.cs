@@ -9,11 +9,10 @@ namespace GoogleMobileAds.Api
 {
     public static class MobileAds
     {
-        static readonly List<Action> answers = new List<Action>();
+        internal static readonly List<Action> answers = new List<Action>();
         static GameObject answering;
 
         public static void Initialize(string appId) { if (answering == null) (answering = new GameObject()).AddComponent<Answers>(); }
-        internal static void Answer(Action answer) { answers.Add(answer); }
 
         class Answers : MonoBehaviour
         {
@@ -40,7 +39,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLoaded;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; this.position = position; }
-        public void LoadAd(AdRequest request) { MobileAds.Answer(() => { if (adUnitId != "") OnAdLoaded?.Invoke(this, EventArgs.Empty); }); }
+        public void LoadAd(AdRequest request) { MobileAds.answers.Add(() => { if (adUnitId != "") OnAdLoaded?.Invoke(this, EventArgs.Empty); }); }
         public void Show() { Console.WriteLine("Banner " + adUnitId + " shown at " + position); }
     }
 
@@ -50,7 +49,7 @@ namespace GoogleMobileAds.Api
         bool loaded;
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) { MobileAds.Answer(() => loaded = adUnitId != ""); }
+        public void LoadAd(AdRequest request) { MobileAds.answers.Add(() => loaded = adUnitId != ""); }
         public bool IsLoaded() { return loaded; }
 
         public void Show()
@@ -72,7 +71,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            MobileAds.Answer(() =>
+            MobileAds.answers.Add(() =>
             {
                 if (adUnitId == "") OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
                 else
