@@ -76,6 +76,7 @@ public class AdManager : MonoBehaviour {
         adUnit = instertitialAdID;
         // Each call replaces the previous InterstitialAd, so only the newest one is checked and
         // shown.
+        if (interstitial != null) interstitial.Destroy();
         interstitial = new InterstitialAd(adUnit);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);

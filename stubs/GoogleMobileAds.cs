@@ -46,11 +46,12 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         readonly string adUnitId;
-        bool loaded;
+        bool loaded, destroyed;
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) { MobileAds.answers.Add(() => loaded = adUnitId != ""); }
+        public void LoadAd(AdRequest request) { MobileAds.answers.Add(() => loaded = adUnitId != "" && !destroyed); }
         public bool IsLoaded() { return loaded; }
+        public void Destroy() { destroyed = true; }
 
         public void Show()
         {

@@ -51,9 +51,9 @@ public class AdManagerTests
         MonoBehaviour.PlayFrame();
         var first = ads.interstitial;
         ads.showInstertitial();
-        Assert.NotSame(first, ads.interstitial);
         Assert.DoesNotContain("Interstitial", Shown());
         MonoBehaviour.PlayFrame();
+        Assert.False(first.IsLoaded());
         ads.showInstertitial();
         Assert.Contains("Interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown", Shown());
     }
