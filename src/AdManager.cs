@@ -54,11 +54,9 @@ public class AdManager : MonoBehaviour {
 
     public void RequestBanner()
     {
-        string adUnit = "";
-        adUnit = bannerAdID;
         // The banner sits at the bottom and is shown only from the load callback, once its ad has
         // loaded.
-        bannerView = new BannerView(adUnit, AdSize.Banner, AdPosition.Bottom);
+        bannerView = new BannerView(bannerAdID, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
         bannerView.OnAdLoaded += HandleOnAdLoaded;
@@ -72,12 +70,10 @@ public class AdManager : MonoBehaviour {
 
     public void RequestInterstitial()
     {
-        string adUnit = "";
-        adUnit = instertitialAdID;
         // Each call replaces the previous InterstitialAd, so only the newest one is checked and
         // shown.
         if (interstitial != null) interstitial.Destroy();
-        interstitial = new InterstitialAd(adUnit);
+        interstitial = new InterstitialAd(instertitialAdID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
 
@@ -86,9 +82,8 @@ public class AdManager : MonoBehaviour {
     public void RequestRewardBasedVideoAds()
     {
         Debug.LogError("MASLA Request Reward ad");
-        string rewardAdUnit = rewardVideoAdID;
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request, rewardAdUnit);
+        rewardBasedVideo.LoadAd(request, rewardVideoAdID);
     }
 
     public void showInstertitial()
